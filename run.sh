@@ -8,6 +8,6 @@ mono_pid=$!
 nginx -p "$PWD" -e stderr -c nginx.conf &
 nginx_pid=$!
 trap 'kill $mono_pid $nginx_pid' EXIT
-trap 'exit' INT TERM
+trap 'exit 0' INT TERM
 echo "Serving http://127.0.0.1:8080/"
 wait
