@@ -59,7 +59,7 @@ public class TabControl
             Literal l = new Literal();
             // The hidden field's name must match the key Page_Load reads back, Id +
             // "_SelectedTab", for the selection to survive a postback.
-            l.Text = "<input type=\"hidden\" name=\"" + Id + "_SelectedTab\" id=\"" + Id + "_SelectedTab\" value=\"" + "\" />";
+            l.Text = "<input type=\"hidden\" name=\"" + Id + "_SelectedTab\" id=\"" + Id + "_SelectedTab\" value=\"\" />";
             // Tabs[SelectedTab] throws when Tabs is empty, so at least one tab must be added
             // before this is read.
             l.Text += "<div style=\"width:100%; float:none; line-height:0px;\">&nbsp;" + "<script type=\"text/javascript\">" + CreateChangeTabCall(Tabs[SelectedTab].Id) + "</script>" + "</div>";
@@ -82,7 +82,7 @@ public class TabControl
                 // Each header calls the client-side ChangeTab with this control's Id, the tab's Id
                 // and the transition settings.
                 w.Attributes.Add("onclick", CreateChangeTabCall(t.Id));
-                w.Attributes.Add("style", "background-color:" + ";");
+                w.Attributes.Add("style", "background-color:;");
                 // The "TitleCtrl" suffix keeps the header ID distinct from the panel, which uses
                 // the bare tab Id.
                 w.ID = t.Id + "TitleCtrl";
